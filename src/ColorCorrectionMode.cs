@@ -1,0 +1,8 @@
+/// <summary>
+/// Simple or advanced colour correction.
+/// </summary>
+public enum ColorCorrectionMode
+{
+    Simple,
+    Advanced
+}

@@ -1,0 +1,13 @@
+/// <summary>
+/// Touch-input states; the values are fixed so stored ones stay meaningful.
+/// </summary>
+public enum ControlState
+{
+    WaitingForFirstTouch = 0,
+    WaitingForSecondTouch = 1,
+    MovingCharacter = 2,
+    WaitingForMovement = 3,
+    ZoomingCamera = 4,
+    RotatingCamera = 5,
+    WaitingForNoFingers = 6
+}

@@ -1,0 +1,9 @@
+/// <summary>
+/// Which mouse axes drive rotation.
+/// </summary>
+public enum RotationAxes
+{
+    MouseXAndY = 0,
+    MouseX = 1,
+    MouseY = 2
+}
