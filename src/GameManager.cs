@@ -376,7 +376,7 @@ public class GameManager : MonoBehaviour {
 
                 }
 
-                else if (hit.transform.tag == "destroysheli1")
+                else if (hit.transform.tag == "destroyheli1")
                 {
                     standard.gameObject.SetActive(true);
                     redCross.gameObject.SetActive(true);
@@ -584,9 +584,9 @@ public Transform cameraPos;
 			if (GUI.Button (new Rect (SW*Mathf.Lerp(0.125f,-(Screen.width/2),Time.smoothDeltaTime), SH*0.42f, SW*0.25f, SH*0.2f), string.Empty, guiSkin.customStyles[29])) {
 				if(PlayerPrefs.GetString("SoundOn") == "True")
 					audio.PlayOneShot(buttonClick,2.0f);
-				// "Next" loads a hard-coded scene per level flag: 2 after the first, 4, 5 and 6
+				// "Next" loads a hard-coded scene per level flag: 3 after the first, 4, 5 and 6
 				// after the later ones.
-				Application.LoadLevel (2);
+				Application.LoadLevel (3);
 			}
 			if (GUI.Button (new Rect (SW*Mathf.Lerp(0.377f,-(Screen.width/2),Time.smoothDeltaTime), SH*0.42f, SW*0.25f, SH*0.2f), string.Empty, guiSkin.customStyles[16])) {
 				if(PlayerPrefs.GetString("SoundOn") == "True")

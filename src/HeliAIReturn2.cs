@@ -30,7 +30,7 @@ public class HeliAIReturn2 : MonoBehaviour
 		
 		// Cleared every frame while enabled, so setting them elsewhere lasts at most until this
 		// Update runs.
-		HeliAI.heliEnemiesJumpOut =false;
-		HeliScriptInvoke.shouldInstanteH_enemy = false;
+		HeliAI2.heliEnemiesJumpOut =false;
+		HeliScriptInvokes.shouldInstanteH_enemy = false;
 	}
 }

@@ -60,6 +60,14 @@ public class HeliScriptInvokes : MonoBehaviour {
 
 		HeliIntelliganci.enabled = true;
 	}
+	/// <summary>
+	/// The arrival flight stops and the heli's HeliAIReturn2 flies it to its return target.
+	/// </summary>
+	public virtual void HeliflyToReturn(){
+
+		HeliIntelliganci.enabled = false;
+		HeliIntelliganci.GetComponent<HeliAIReturn2>().enabled = true;
+	}
 	public virtual void  HeliDestroy(){
 		
 		DestroyHeli.SetActive (false);
