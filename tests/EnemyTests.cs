@@ -284,30 +284,10 @@ public class EnemyTests : GameTest
         Assert.False(GameObject.Find("EnemyFireSound").audio.mute);
     }
 
-    static T Spawner<T>(string ship, string[] slots) where T : MonoBehaviour
-    {
-        GameObject prefab = GameScenes.Prefab("Enemy");
-        prefab.tag = "Enemy1";
-        T spawner = new GameObject("Spawner").AddComponent<T>();
-        typeof(T).GetField(ship).SetValue(spawner, new GameObject(ship));
-        for (int i = 0; i < slots.Length; i++)
-        {
-            Thing("Enemy_Origin_pt" + slots[i], new Vector3(i + 1, 0, 0));
-            Thing("Enemy_Originpt" + slots[i], new Vector3(i + 1, 5, 0));
-            typeof(T).GetField("enemy" + (i + 1)).SetValue(spawner, prefab);
-        }
-        return spawner;
-    }
-
-    static GameObject EnemyAt(float x, float y)
-    {
-        return GameObject.FindGameObjectsWithTag("Enemy1").SingleOrDefault(e => e.transform.position == new Vector3(x, y, 0));
-    }
-
     [Fact]
     public void Enemies_spawn_at_their_points_under_the_ship_and_come_back_after_their_delay_up_to_the_limit()
     {
-        Enemy_Instantiate spawner = Spawner<Enemy_Instantiate>("EnemyShip3", Enumerable.Range(1, 13).Select(i => i.ToString()).ToArray());
+        Enemy_Instantiate spawner = Spawner<Enemy_Instantiate>("EnemyShip3", Slots13);
         Host.Step();
         Assert.Equal(13, GameObject.FindGameObjectsWithTag("Enemy1").Length);
         Assert.Equal("EnemyShip3", EnemyAt(1, 0).transform.parent.name);
@@ -328,8 +308,7 @@ public class EnemyTests : GameTest
     [Fact]
     public void The_second_spawner_fills_its_nineteen_slots_under_its_ship()
     {
-        string[] slots = { "112", "22", "33", "44", "55", "66", "77", "88", "99", "100", "111", "122", "133", "144", "155", "166", "177", "188", "199" };
-        Spawner<Enemy_Instantiate2>("EnemyShip4", slots);
+        Spawner<Enemy_Instantiate2>("EnemyShip4", Slots19);
         Host.Step();
         Assert.Equal(19, GameObject.FindGameObjectsWithTag("Enemy1").Count(e => e.transform.parent.name == "EnemyShip4"));
         Object.Destroy(EnemyAt(2, 0));

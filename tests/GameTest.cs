@@ -88,4 +88,28 @@ public abstract class GameTest
         g.transform.position = position;
         return g;
     }
+
+    protected static readonly string[] Slots13 = Enumerable.Range(1, 13).Select(i => i.ToString()).ToArray();
+    protected static readonly string[] Slots19 = { "112", "22", "33", "44", "55", "66", "77", "88", "99", "100", "111", "122", "133", "144", "155", "166", "177", "188", "199" };
+
+    /// <summary>A spawner whose slot N spawns at (N, 0, 0) and comes back at (N, 5, 0).</summary>
+    protected static T Spawner<T>(string ship, string[] slots) where T : MonoBehaviour
+    {
+        GameObject prefab = GameScenes.Prefab("Enemy");
+        prefab.tag = "Enemy1";
+        T spawner = new GameObject("Spawner").AddComponent<T>();
+        typeof(T).GetField(ship).SetValue(spawner, new GameObject(ship));
+        for (int i = 0; i < slots.Length; i++)
+        {
+            Thing("Enemy_Origin_pt" + slots[i], new Vector3(i + 1, 0, 0));
+            Thing("Enemy_Originpt" + slots[i], new Vector3(i + 1, 5, 0));
+            typeof(T).GetField("enemy" + (i + 1)).SetValue(spawner, prefab);
+        }
+        return spawner;
+    }
+
+    protected static GameObject EnemyAt(float x, float y)
+    {
+        return GameObject.FindGameObjectsWithTag("Enemy1").SingleOrDefault(e => e.transform.position == new Vector3(x, y, 0));
+    }
 }
