@@ -1,6 +1,7 @@
 // The start: plays the engine's part. It builds scene 0 and plays it; each line of standard
 // input is a command (wait S, click X Y, key NAME, quit), after which it prints the scene
-// index and what the GUI drew in the last frame. What the scripts log is printed as it happens.
+// index and what the GUI drew in the last frame; a click or key takes its frame and one more,
+// so that what it did shows. What the scripts log is printed as it happens.
 using System;
 using System.Globalization;
 using UnityEngine;
@@ -28,9 +29,11 @@ public static class Program
                     case "click":
                         Host.Click(float.Parse(words[1], CultureInfo.InvariantCulture), float.Parse(words[2], CultureInfo.InvariantCulture));
                         Host.Step();
+                        Host.Step();
                         break;
                     case "key":
                         Host.Press((KeyCode)Enum.Parse(typeof(KeyCode), words[1]));
+                        Host.Step();
                         Host.Step();
                         break;
                     case "quit":
