@@ -30,17 +30,26 @@ public class EnemyTests : GameTest
 
     static AnimationClip Clip(string name) { return new AnimationClip { name = name }; }
 
-    static SoldierAI Armed(GameObject soldier, Transform player)
+    /// <summary>Adds a soldier AI and hands it the fields the soldier AIs share, where it has them.</summary>
+    static T Equip<T>(GameObject soldier, Transform player) where T : MonoBehaviour
     {
-        SoldierAI ai = soldier.AddComponent<SoldierAI>();
-        ai.player = player;
-        ai.model = ai.posGo = soldier.transform;
-        ai.flame = GameScenes.Prefab("Flame");
-        ai.FireEfect = GameScenes.Child("FireEffect", soldier, Vector3.zero);
-        ai.moveAnim = Clip("Walk");
-        ai.attackAnim = Clip("Shoot");
-        ai.idleAnim = Clip("Idle");
+        T ai = soldier.AddComponent<T>();
+        Set(ai, "player", () => player);
+        Set(ai, "model", () => soldier.transform);
+        Set(ai, "posGo", () => soldier.transform);
+        Set(ai, "flame", () => GameScenes.Prefab("Flame"));
+        Set(ai, "FireEfect", () => GameScenes.Child("FireEffect", soldier, Vector3.zero));
+        Set(ai, "moveAnim", () => Clip("Walk"));
+        Set(ai, "attackAnim", () => Clip("Shoot"));
+        Set(ai, "idleAnim", () => Clip("Idle"));
+        Set(ai, "runAnim", () => Clip("Run"));
         return ai;
+    }
+
+    static void Set(object script, string field, Func<object> value)
+    {
+        System.Reflection.FieldInfo f = script.GetType().GetField(field);
+        if (f != null) f.SetValue(script, value());
     }
 
     static float Facing(GameObject soldier, GameObject player)
@@ -64,12 +73,9 @@ public class EnemyTests : GameTest
 
         GameObject soldier = Soldier(GameObject.Find("Capsule").transform.position + new Vector3(0, 0, 12));
         soldier.AddComponent<AudioSource>();
-        RocketSoldierAI ai = soldier.AddComponent<RocketSoldierAI>();
-        ai.player = ai.target = player;
-        ai.model = soldier.transform;
+        RocketSoldierAI ai = Equip<RocketSoldierAI>(soldier, player);
+        ai.target = player;
         ai.attackDist = 3;
-        ai.moveAnim = Clip("Walk");
-        ai.attackAnim = Clip("Shoot");
         ai.IdleAnim = Clip("Idle");
         ai.dieAnim = Clip("Die");
         ai.rocketPostion = GameScenes.Child("RocketPosition", soldier, new Vector3(0, 0, 0.6f));
@@ -116,13 +122,7 @@ public class EnemyTests : GameTest
     {
         GameObject player = PlayerAt(Vector3.zero);
         GameObject soldier = Soldier(new Vector3(0, 0, 10));
-        HeliSoldierAttackAI ai = soldier.AddComponent<HeliSoldierAttackAI>();
-        ai.player = player.transform;
-        ai.model = ai.posGo = soldier.transform;
-        ai.flame = GameScenes.Prefab("Flame");
-        ai.moveAnim = Clip("Walk");
-        ai.attackAnim = Clip("Shoot");
-        ai.idleAnim = Clip("Idle");
+        HeliSoldierAttackAI ai = Equip<HeliSoldierAttackAI>(soldier, player.transform);
         ai.attackDist = 3;
         ai.localSpeed = 2;
         Host.Run(1);
@@ -156,7 +156,7 @@ public class EnemyTests : GameTest
     [Fact]
     public void SoldierAI_takes_its_own_damage_outside_missions_one_to_three_and_holds_fire_under_the_offer()
     {
-        Host.Scenes[9] = () => Armed(Soldier(new Vector3(0, 0, 10)), PlayerAt(Vector3.zero).transform).healthreduce = 1;
+        Host.Scenes[9] = () => Equip<SoldierAI>(Soldier(new Vector3(0, 0, 10)), PlayerAt(Vector3.zero).transform).healthreduce = 1;
         Host.Load(9);
         Host.Run(0.5f);
         Assert.InRange(GameManager.MAX_HEALTH, 969f, 971f);
@@ -172,15 +172,8 @@ public class EnemyTests : GameTest
     {
         GameObject player = PlayerAt(new Vector3(0, 1.5f, 12));
         GameObject soldier = Soldier(Vector3.zero);
-        StairSoldierAI ai = soldier.AddComponent<StairSoldierAI>();
-        ai.player = Thing("Mark", new Vector3(0, 3, 6)).transform;
+        StairSoldierAI ai = Equip<StairSoldierAI>(soldier, Thing("Mark", new Vector3(0, 3, 6)).transform);
         ai.player2 = player.transform;
-        ai.model = ai.posGo = soldier.transform;
-        ai.flame = GameScenes.Prefab("Flame");
-        ai.moveAnim = Clip("Walk");
-        ai.attackAnim = Clip("Shoot");
-        ai.idleAnim = Clip("Idle");
-        ai.runAnim = Clip("Run");
         ai.attackDist = 6.2f;
         ai.runDistance = 6.5f;
         ai.localSpeed = 2;
@@ -201,7 +194,7 @@ public class EnemyTests : GameTest
         GameObject soldier = Soldier(Vector3.zero);
         StairSoldierAI stair = soldier.AddComponent<StairSoldierAI>();
         stair.model = soldier.transform;
-        SoldierAI ai = Armed(soldier, player.transform);
+        SoldierAI ai = Equip<SoldierAI>(soldier, player.transform);
         soldier.AddComponent<TopEnemyActivation>();
         soldier.GetComponent<TopEnemyActivation>().stairSoldier = stair;
         soldier.GetComponent<TopEnemyActivation>().soldierAI = ai;
@@ -220,17 +213,11 @@ public class EnemyTests : GameTest
         GameObject player = PlayerAt(new Vector3(0, 0, -20));
         GameObject drop = Thing("Drop", Vector3.zero);
         GameObject soldier = Soldier(new Vector3(0, 0, 3));
-        HeliSoldierAI ai = soldier.AddComponent<HeliSoldierAI>();
-        ai.player = drop.transform;
+        HeliSoldierAI ai = Equip<HeliSoldierAI>(soldier, drop.transform);
         ai.player2 = player.transform;
-        ai.model = ai.posGo = soldier.transform;
-        ai.moveAnim = Clip("Walk");
-        ai.attackAnim = Clip("Shoot");
-        ai.idleAnim = Clip("Idle");
-        ai.runAnim = Clip("Run");
         ai.attackDist = 1;
         ai.localSpeed = 2;
-        ai.AIScriptInvoke = Armed(soldier, player.transform);
+        ai.AIScriptInvoke = Equip<SoldierAI>(soldier, player.transform);
         ai.AIScriptInvoke.enabled = false;
         Host.Run(1.5f);
         Assert.False(ai.jump);
@@ -246,13 +233,7 @@ public class EnemyTests : GameTest
     {
         GameObject player = PlayerAt(Vector3.zero);
         GameObject soldier = Soldier(new Vector3(0, 0, 10));
-        EnemyAI_LC ai = soldier.AddComponent<EnemyAI_LC>();
-        ai.player = player.transform;
-        ai.model = ai.posGo = soldier.transform;
-        ai.flame = GameScenes.Prefab("Flame");
-        ai.moveAnim = Clip("Walk");
-        ai.attackAnim = Clip("Shoot");
-        ai.idleAnim = Clip("Idle");
+        EnemyAI_LC ai = Equip<EnemyAI_LC>(soldier, player.transform);
         Host.Run(0.5f);
         Assert.Equal(RigidbodyConstraints.FreezeAll, soldier.rigidbody.constraints);
         Assert.True(EnemyAI_LC.isBloodDraw);
