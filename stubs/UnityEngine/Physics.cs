@@ -129,7 +129,6 @@ namespace UnityEngine
         public ContactPoint[] contacts;
 
         public GameObject gameObject { get { return collider.gameObject; } }
-        public Transform transform { get { return collider.transform; } }
     }
 
     public static class Physics
