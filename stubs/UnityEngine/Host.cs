@@ -457,7 +457,6 @@ namespace UnityEngine
         }
 
         public static void SetInt(string key, int value) { Values[key] = value.ToString(); }
-        public static void SetFloat(string key, float value) { Values[key] = value.ToString(System.Globalization.CultureInfo.InvariantCulture); }
         public static void SetString(string key, string value) { Values[key] = value; }
 
         public static int GetInt(string key)
@@ -465,13 +464,6 @@ namespace UnityEngine
             string v;
             int i;
             return Values.TryGetValue(key, out v) && int.TryParse(v, out i) ? i : 0;
-        }
-
-        public static float GetFloat(string key)
-        {
-            string v;
-            float f;
-            return Values.TryGetValue(key, out v) && float.TryParse(v, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out f) ? f : 0;
         }
 
         public static string GetString(string key)
