@@ -337,7 +337,11 @@ namespace UnityEngine
         /// <summary>Takes effect at the end of the frame.</summary>
         public static void LoadLevel(int index) { Host.pendingLevel = index; }
 
-        public static void OpenURL(string url) { Host.OpenedURL = url; }
+        public static void OpenURL(string url)
+        {
+            Host.OpenedURL = url;
+            Debug.Log("OpenURL " + url);
+        }
         public static void Quit() { Host.QuitRequested = true; }
     }
 

@@ -126,6 +126,12 @@ namespace UnityEngine
         {
             foreach (RequireComponent r in componentType.GetCustomAttributes(typeof(RequireComponent), true))
                 if (GetComponent(r.m_Type0) == null) AddComponent(r.m_Type0);
+            // As in the engine, an object holds one Rigidbody: a second is refused.
+            if (componentType == typeof(Rigidbody) && GetComponent(componentType) != null)
+            {
+                Debug.Log(name + " already has a Rigidbody; another is not added");
+                return null;
+            }
             Component c = (Component)Activator.CreateInstance(componentType, true);
             c.go = this;
             components.Add(c);
