@@ -36,9 +36,11 @@ public class HeliScriptInvokes : MonoBehaviour {
 			print ("Escape Pressd");
 				}
 		// startHeli is set in Start, so this runs once on the first Update. It schedules arrival
-		// at 0.5 s, return at 10 s, and deactivation at 50 s.
+		// at 0.5 s, the men jumping out after Active seconds, return at 10 s, and deactivation
+		// at 50 s.
 		if (startHeli) {
 			Invoke (	"HeliflyToArrive",0.5f);
+									Invoke("EnemyInstantiateActive",Active);
 									Invoke("HeliflyToReturn",10.0f);
 					Invoke("HeliDestroy",50.0f);
 					startHeli = false;

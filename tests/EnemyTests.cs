@@ -330,9 +330,15 @@ public class EnemyTests : GameTest
         HeliScriptInvokes invokes = control.AddComponent<HeliScriptInvokes>();
         invokes.HeliIntelliganci = arrive;
         invokes.DestroyHeli = heli;
+        invokes.EnemyActive = new GameObject("HeliMen");
+        invokes.EnemyActive.SetActive(false);
         invokes.enemyHeliAudio = GameScenes.Clip("heli");
 
-        Host.Run(9.9f);
+        Host.Run(5.2f);
+        Assert.False(invokes.EnemyActive.activeSelf);
+        Host.Run(0.2f);
+        Assert.True(invokes.EnemyActive.activeSelf);
+        Host.Run(4.5f);
         Assert.Contains("heli", Host.Sounds);
         Assert.True(Vector3.Distance(heli.transform.position, arrive.target.position) < 1);
         Host.Run(0.2f);
