@@ -168,6 +168,7 @@ public class GameManager : MonoBehaviour {
         counter1 = 1;
         pausebool = true;
         isPlayeAttack = false;
+        bestScore = PlayerPrefs.GetInt("bestScore");
         // Per-level one-shot flags, cleared on every level load. The gameoverad, pausead and
         // completead guards let each one be set to 1 at most once per screen.
         PlayerPrefs.SetInt("GameOver", 0);

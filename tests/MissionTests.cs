@@ -237,19 +237,27 @@ public class MissionTests : GameTest
         Host.Run(2f);
         Assert.InRange(GameManager.MAX_HEALTH, 975f, 990f);
         Assert.True(Texture("healthbar 1").rect.width < bar);
+        Host.Run(0.6f);
+        Tap("fire");
+        Host.Run(2f);
 
         GameManager.MAX_HEALTH = 0.01f;
         Host.Run(0.5f);
         Assert.NotNull(Texture("gameoverbg 1"));
         Assert.Equal(0, Time.timeScale);
-        Assert.Equal(1, PlayerPrefs.GetInt("bestScore"));
-        Assert.True(Soldiers()[1].animation.IsPlaying("Idle"));
+        Assert.Equal(2, PlayerPrefs.GetInt("bestScore"));
+        Assert.True(Soldiers()[0].animation.IsPlaying("Idle"));
         Tap("retry");
         Assert.Equal(2, Application.loadedLevel);
         Assert.InRange(GameManager.MAX_HEALTH, 999f, 1000f);
 
+        // A later, lower score leaves the saved best as it is.
+        Tap("fire");
+        Host.Run(2f);
+        Assert.Equal(1, Score);
         GameManager.MAX_HEALTH = 0;
         Host.Run(0.5f);
+        Assert.Equal(2, PlayerPrefs.GetInt("bestScore"));
         Tap("menu");
         Assert.Equal(1, Application.loadedLevel);
     }
