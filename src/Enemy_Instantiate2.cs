@@ -309,9 +309,8 @@ public class Enemy_Instantiate2 : MonoBehaviour
     /// </summary>
     public virtual void TopEnemyInvoke1()
     {
-        // The respawn position is looked up by name on every call. The names used here are
-        // "Enemy_OriginptN", while Start uses "Enemy_Origin_ptN".
-        enemyIns1 = (GameObject) Instantiate(enemy1, GameObject.Find("Enemy_Originpt112").transform.position, Quaternion.identity);
+        // The respawn position is looked up by name on every call, with the names Start uses.
+        enemyIns1 = (GameObject) Instantiate(enemy1, GameObject.Find("Enemy_Origin_pt112").transform.position, Quaternion.identity);
         enemyIns1.transform.parent = EnemyShip4.transform;
         // Re-arming here lets Update schedule the next respawn once this instance is destroyed.
         startInsEnemy1 = true;
@@ -322,145 +321,158 @@ public class Enemy_Instantiate2 : MonoBehaviour
 
     public virtual void TopEnemyInvoke2()
     {
-        enemyIns2 = (GameObject) Instantiate(enemy2, GameObject.Find("Enemy_Originpt22").transform.position, Quaternion.identity);
+        enemyIns2 = (GameObject) Instantiate(enemy2, GameObject.Find("Enemy_Origin_pt22").transform.position, Quaternion.identity);
         enemyIns2.transform.parent = EnemyShip4.transform;
         startInsEnemy2 = true;
         count2++;
     }
 
-    /// <summary>
-    /// Unlike slots 1 and 2, this respawn is not parented under EnemyShip4, so it stays at the
-    /// scene root and does not follow that object's transform.
-    /// </summary>
     public virtual void TopEnemyInvoke3()
     {
-        enemyIns3 = (GameObject) Instantiate(enemy3, GameObject.Find("Enemy_Originpt33").transform.position, Quaternion.identity);
+        enemyIns3 = (GameObject) Instantiate(enemy3, GameObject.Find("Enemy_Origin_pt33").transform.position, Quaternion.identity);
+        enemyIns3.transform.parent = EnemyShip4.transform;
         startInsEnemy3 = true;
         count3++;
     }
 
     public virtual void TopEnemyInvoke4()
     {
-        enemyIns4 = (GameObject) Instantiate(enemy4, GameObject.Find("Enemy_Originpt44").transform.position, Quaternion.identity);
+        enemyIns4 = (GameObject) Instantiate(enemy4, GameObject.Find("Enemy_Origin_pt44").transform.position, Quaternion.identity);
+        enemyIns4.transform.parent = EnemyShip4.transform;
         startInsEnemy4 = true;
         count4++;
     }
 
     public virtual void TopEnemyInvoke5()
     {
-        enemyIns5 = (GameObject) Instantiate(enemy5, GameObject.Find("Enemy_Originpt55").transform.position, Quaternion.identity);
+        enemyIns5 = (GameObject) Instantiate(enemy5, GameObject.Find("Enemy_Origin_pt55").transform.position, Quaternion.identity);
+        enemyIns5.transform.parent = EnemyShip4.transform;
         startInsEnemy5 = true;
         count5++;
     }
 
     public virtual void TopEnemyInvoke6()
     {
-        enemyIns6 = (GameObject) Instantiate(enemy6, GameObject.Find("Enemy_Originpt66").transform.position, Quaternion.identity);
+        enemyIns6 = (GameObject) Instantiate(enemy6, GameObject.Find("Enemy_Origin_pt66").transform.position, Quaternion.identity);
+        enemyIns6.transform.parent = EnemyShip4.transform;
         startInsEnemy6 = true;
         count6++;
     }
 
     public virtual void TopEnemyInvoke7()
     {
-        enemyIns7 = (GameObject) Instantiate(enemy7, GameObject.Find("Enemy_Originpt77").transform.position, Quaternion.identity);
+        enemyIns7 = (GameObject) Instantiate(enemy7, GameObject.Find("Enemy_Origin_pt77").transform.position, Quaternion.identity);
+        enemyIns7.transform.parent = EnemyShip4.transform;
         startInsEnemy7 = true;
         count7++;
     }
 
     public virtual void TopEnemyInvoke8()
     {
-        enemyIns8 = (GameObject) Instantiate(enemy8, GameObject.Find("Enemy_Originpt88").transform.position, Quaternion.identity);
+        enemyIns8 = (GameObject) Instantiate(enemy8, GameObject.Find("Enemy_Origin_pt88").transform.position, Quaternion.identity);
+        enemyIns8.transform.parent = EnemyShip4.transform;
         startInsEnemy8 = true;
         count8++;
     }
 
     public virtual void TopEnemyInvoke9()
     {
-        enemyIns9 = (GameObject) Instantiate(enemy9, GameObject.Find("Enemy_Originpt99").transform.position, Quaternion.identity);
+        enemyIns9 = (GameObject) Instantiate(enemy9, GameObject.Find("Enemy_Origin_pt99").transform.position, Quaternion.identity);
+        enemyIns9.transform.parent = EnemyShip4.transform;
         startInsEnemy9 = true;
         count9++;
     }
 
     /// <summary>
-    /// These follow the same pattern as the methods above: find the marker, spawn, re-arm the flag
-    /// and count. None of them sets a parent.
+    /// These follow the same pattern as the methods above: find the marker, spawn, parent, re-arm
+    /// the flag and count.
     /// </summary>
     public virtual void TopEnemyInvoke10()
     {
-        enemyIns10 = (GameObject) Instantiate(enemy10, GameObject.Find("Enemy_Originpt100").transform.position, Quaternion
+        enemyIns10 = (GameObject) Instantiate(enemy10, GameObject.Find("Enemy_Origin_pt100").transform.position, Quaternion
                                     .identity);
+        enemyIns10.transform.parent = EnemyShip4.transform;
         startInsEnemy10 = true;
         count10++;
     }
 
     public virtual void TopEnemyInvoke11()
     {
-        enemyIns11 = (GameObject) Instantiate(enemy11, GameObject.Find("Enemy_Originpt111").transform.position, Quaternion
+        enemyIns11 = (GameObject) Instantiate(enemy11, GameObject.Find("Enemy_Origin_pt111").transform.position, Quaternion
                                     .identity);
+        enemyIns11.transform.parent = EnemyShip4.transform;
         startInsEnemy11 = true;
         count11++;
     }
 
     public virtual void TopEnemyInvoke12()
     {
-        enemyIns12 = (GameObject) Instantiate(enemy12, GameObject.Find("Enemy_Originpt122").transform.position, Quaternion
+        enemyIns12 = (GameObject) Instantiate(enemy12, GameObject.Find("Enemy_Origin_pt122").transform.position, Quaternion
                                     .identity);
+        enemyIns12.transform.parent = EnemyShip4.transform;
         startInsEnemy12 = true;
         count12++;
     }
 
     public virtual void TopEnemyInvoke13()
     {
-        enemyIns13 = (GameObject) Instantiate(enemy13, GameObject.Find("Enemy_Originpt133").transform.position, Quaternion
+        enemyIns13 = (GameObject) Instantiate(enemy13, GameObject.Find("Enemy_Origin_pt133").transform.position, Quaternion
                                     .identity);
+        enemyIns13.transform.parent = EnemyShip4.transform;
         startInsEnemy13 = true;
         count13++;
     }
 
     public virtual void TopEnemyInvoke14()
     {
-        enemyIns14 = (GameObject) Instantiate(enemy14, GameObject.Find("Enemy_Originpt144").transform.position, Quaternion
+        enemyIns14 = (GameObject) Instantiate(enemy14, GameObject.Find("Enemy_Origin_pt144").transform.position, Quaternion
                                     .identity);
+        enemyIns14.transform.parent = EnemyShip4.transform;
         startInsEnemy14 = true;
         count14++;
     }
 
     public virtual void TopEnemyInvoke15()
     {
-        enemyIns15 = (GameObject) Instantiate(enemy15, GameObject.Find("Enemy_Originpt155").transform.position, Quaternion
+        enemyIns15 = (GameObject) Instantiate(enemy15, GameObject.Find("Enemy_Origin_pt155").transform.position, Quaternion
                                     .identity);
+        enemyIns15.transform.parent = EnemyShip4.transform;
         startInsEnemy15 = true;
         count15++;
     }
 
     public virtual void TopEnemyInvoke16()
     {
-        enemyIns16 = (GameObject) Instantiate(enemy16, GameObject.Find("Enemy_Originpt166").transform.position, Quaternion
+        enemyIns16 = (GameObject) Instantiate(enemy16, GameObject.Find("Enemy_Origin_pt166").transform.position, Quaternion
                                     .identity);
+        enemyIns16.transform.parent = EnemyShip4.transform;
         startInsEnemy16 = true;
         count16++;
     }
 
     public virtual void TopEnemyInvoke17()
     {
-        enemyIns17 = (GameObject) Instantiate(enemy17, GameObject.Find("Enemy_Originpt177").transform.position, Quaternion
+        enemyIns17 = (GameObject) Instantiate(enemy17, GameObject.Find("Enemy_Origin_pt177").transform.position, Quaternion
                                     .identity);
+        enemyIns17.transform.parent = EnemyShip4.transform;
         startInsEnemy17 = true;
         count17++;
     }
 
     public virtual void TopEnemyInvoke18()
     {
-        enemyIns18 = (GameObject) Instantiate(enemy18, GameObject.Find("Enemy_Originpt188").transform.position, Quaternion
+        enemyIns18 = (GameObject) Instantiate(enemy18, GameObject.Find("Enemy_Origin_pt188").transform.position, Quaternion
                                     .identity);
+        enemyIns18.transform.parent = EnemyShip4.transform;
         startInsEnemy18 = true;
         count18++;
     }
 
     public virtual void TopEnemyInvoke19()
     {
-        enemyIns19 = (GameObject) Instantiate(enemy19, GameObject.Find("Enemy_Originpt199").transform.position, Quaternion
+        enemyIns19 = (GameObject) Instantiate(enemy19, GameObject.Find("Enemy_Origin_pt199").transform.position, Quaternion
                                     .identity);
+        enemyIns19.transform.parent = EnemyShip4.transform;
         startInsEnemy19 = true;
         count19++;
     }

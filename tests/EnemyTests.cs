@@ -273,16 +273,18 @@ public class EnemyTests : GameTest
         Assert.Equal(13, GameObject.FindGameObjectsWithTag("Enemy1").Length);
         Assert.Equal("EnemyShip3", EnemyAt(1, 0).transform.parent.name);
         Object.Destroy(EnemyAt(1, 0));
+        Object.Destroy(EnemyAt(3, 0));
         Host.Run(3.9f);
-        Assert.Null(EnemyAt(1, 5));
+        Assert.Null(EnemyAt(1, 0));
         Host.Run(0.2f);
-        Assert.NotNull(EnemyAt(1, 5));
-        Object.Destroy(EnemyAt(1, 5));
+        Assert.Equal("EnemyShip3", EnemyAt(1, 0).transform.parent.name);
+        Object.Destroy(EnemyAt(1, 0));
         Host.Run(4.2f);
         Assert.Equal(2, spawner.count1);
-        Object.Destroy(EnemyAt(1, 5));
+        Assert.Equal("EnemyShip3", EnemyAt(3, 0).transform.parent.name);
+        Object.Destroy(EnemyAt(1, 0));
         Host.Run(5);
-        Assert.Null(EnemyAt(1, 5));
+        Assert.Null(EnemyAt(1, 0));
         Assert.Equal(2, spawner.count1);
     }
 
@@ -293,8 +295,11 @@ public class EnemyTests : GameTest
         Host.Step();
         Assert.Equal(19, GameObject.FindGameObjectsWithTag("Enemy1").Count(e => e.transform.parent.name == "EnemyShip4"));
         Object.Destroy(EnemyAt(2, 0));
+        Object.Destroy(EnemyAt(3, 0));
         Host.Run(1.1f);
-        Assert.NotNull(EnemyAt(2, 5));
+        Assert.Equal("EnemyShip4", EnemyAt(2, 0).transform.parent.name);
+        Host.Run(5f);
+        Assert.Equal("EnemyShip4", EnemyAt(3, 0).transform.parent.name);
     }
 
     [Fact]

@@ -92,7 +92,7 @@ public abstract class GameTest
     protected static readonly string[] Slots13 = Enumerable.Range(1, 13).Select(i => i.ToString()).ToArray();
     protected static readonly string[] Slots19 = { "112", "22", "33", "44", "55", "66", "77", "88", "99", "100", "111", "122", "133", "144", "155", "166", "177", "188", "199" };
 
-    /// <summary>A spawner whose slot N spawns at (N, 0, 0) and comes back at (N, 5, 0).</summary>
+    /// <summary>A spawner whose slot N spawns and comes back at (N, 0, 0).</summary>
     protected static T Spawner<T>(string ship, string[] slots) where T : MonoBehaviour
     {
         GameObject prefab = GameScenes.Prefab("Enemy");
@@ -102,7 +102,6 @@ public abstract class GameTest
         for (int i = 0; i < slots.Length; i++)
         {
             Thing("Enemy_Origin_pt" + slots[i], new Vector3(i + 1, 0, 0));
-            Thing("Enemy_Originpt" + slots[i], new Vector3(i + 1, 5, 0));
             typeof(T).GetField("enemy" + (i + 1)).SetValue(spawner, prefab);
         }
         return spawner;
