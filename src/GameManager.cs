@@ -232,13 +232,13 @@ public class GameManager : MonoBehaviour {
     int m_LastFrameShot = -10;
 
 	/// <summary>
-	/// The flash is visible only on the exact frame a shot was fired. Each shot stamps
-	/// m_LastFrameShot with the current frame, and LateUpdate runs after that frame's OnGUI input,
+	/// The flash is visible only on the frame after a shot was fired. Each shot stamps
+	/// m_LastFrameShot with the current frame from OnGUI, which runs after that frame's LateUpdate,
 	/// so one shot gives exactly one frame of flash.
 	/// </summary>
 	void LateUpdate () {
 
-        if (m_LastFrameShot == Time.frameCount)
+        if (m_LastFrameShot == Time.frameCount - 1)
             muzzleFlash.enabled = true;
         else
             muzzleFlash.enabled = false;

@@ -135,6 +135,7 @@ namespace UnityEngine
         public static void Step(float dt = 1 / 60f)
         {
             Time.Advance(dt);
+            Time.frameCount++;
             frame++;
             BeginInput();
 
@@ -151,9 +152,6 @@ namespace UnityEngine
             foreach (MonoBehaviour b in Behaviours()) if (Live(b)) Call(b, "LateUpdate");
             Physics.Step(Time.deltaTime);
 
-            // The GUI pass takes the input of the coming frame: what it does shows in that
-            // frame's LateUpdate.
-            Time.frameCount++;
             foreach (MonoBehaviour b in Behaviours())
                 if (Live(b) && b.GetComponent<Camera>() != null) Call(b, "OnPreCull");
             GUI.Drawn.Clear();
