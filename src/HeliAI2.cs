@@ -35,7 +35,7 @@ public class HeliAI2 : MonoBehaviour
 		direction.y -= verticalDistance;
 	 
 		//moves it towards the targeted position
-		transform.position = transform.position + Vector3.Min(direction * Time.deltaTime, direction.normalized * maxMovementSpeed * Time.deltaTime);
+		transform.position = transform.position + Vector3.ClampMagnitude(direction * Time.deltaTime, maxMovementSpeed * Time.deltaTime);
 		
 		
 	}

@@ -26,7 +26,7 @@ public class HeliAIReturn2 : MonoBehaviour
 		direction.y += verticalDistance;
 	 
 		//moves it towards the targeted position
-		transform.position = transform.position + Vector3.Min(direction * Time.deltaTime, direction.normalized * maxMovementSpeed * Time.deltaTime);
+		transform.position = transform.position + Vector3.ClampMagnitude(direction * Time.deltaTime, maxMovementSpeed * Time.deltaTime);
 		
 		// Cleared every frame while enabled, so setting them elsewhere lasts at most until this
 		// Update runs.

@@ -321,7 +321,7 @@ public class EnemyTests : GameTest
     [Fact]
     public void The_enemy_heli_flies_in_its_men_jump_out_it_turns_back_at_ten_seconds_and_goes_at_fifty()
     {
-        GameObject heli = Thing("EnemyHeli", new Vector3(0, 20, -50));
+        GameObject heli = Thing("EnemyHeli", new Vector3(0, 20, 50));
         HeliAI2 arrive = heli.AddComponent<HeliAI2>();
         arrive.target = Thing("HeliTarget", new Vector3(0, 10, 0)).transform;
         arrive.maxMovementSpeed = 20;
@@ -339,7 +339,10 @@ public class EnemyTests : GameTest
         invokes.EnemyActive.SetActive(false);
         invokes.enemyHeliAudio = GameScenes.Clip("heli");
 
-        Host.Run(5.2f);
+        // Both flights keep to maxMovementSpeed, toward a target on either side.
+        Host.Run(1.5f);
+        Assert.InRange(Vector3.Distance(heli.transform.position, new Vector3(0, 20, 50)), 19f, 20.1f);
+        Host.Run(3.7f);
         Assert.False(invokes.EnemyActive.activeSelf);
         Host.Run(0.2f);
         Assert.True(invokes.EnemyActive.activeSelf);
@@ -352,6 +355,7 @@ public class EnemyTests : GameTest
         int frames = 0;
         while (!HeliAI2.heliEnemiesJumpOut && frames++ < 120) Host.Step();
         Assert.InRange(Time.time, 11f, 12f);
+        Assert.InRange(Vector3.Distance(heli.transform.position, arrive.target.position), 20 * (Time.time - 10) - 1, 20 * (Time.time - 10));
         Host.Run(10f);
         Assert.True(Vector3.Distance(heli.transform.position, leave.target.position) < 1);
         Assert.True(heli.activeSelf);
