@@ -88,11 +88,11 @@ public class GameManager : MonoBehaviour {
 	public GameObject flame;
 	
 	/// <summary>
-	/// Captured once when the component is created, so every layout rect below keeps these sizes
-	/// even if the screen size changes later in the level.
+	/// Captured once when the script starts, so every layout rect below keeps these sizes even if
+	/// the screen size changes later in the level.
 	/// </summary>
-	float SW = Screen.width;
-	float SH = Screen.height;
+	float SW;
+	float SH;
 	
 	//Textures
 	public GUISkin guiSkin;
@@ -130,7 +130,8 @@ public class GameManager : MonoBehaviour {
 	//Player Script References
 	public CharacterController character;
 	void Start () {
-        
+        SW = Screen.width;
+        SH = Screen.height;
         if (Application.loadedLevel == 2)
         {
             if (GoogleAnalyticsV3.instance)

@@ -20,10 +20,10 @@ public class MouseLock : MonoBehaviour
     public Quaternion originalRotation;
     /// <summary>
     /// Covers the left 85 percent of the screen, e.g. 0 to 816 pixels on a 960 wide screen; the
-    /// right strip is left for other controls. The size is fixed when the component is created and
-    /// does not follow later screen changes.
+    /// right strip is left for other controls. The size is fixed when the script starts and does
+    /// not follow later screen changes.
     /// </summary>
-    Rect rectRotate = new Rect(0, 0, Screen.width - Screen.width * 0.15f, Screen.height);
+    Rect rectRotate;
     public virtual void Update()
     {
         if (!GameManager.isPause)
@@ -120,6 +120,7 @@ public class MouseLock : MonoBehaviour
         // All rotations are applied relative to the pose at start, so rotationX and rotationY are
         // offsets from it.
         originalRotation = transform.localRotation;
+        rectRotate = new Rect(0, 0, Screen.width - Screen.width * 0.15f, Screen.height);
     }
 
     public virtual float ClampAngle(float angle, float min, float max)

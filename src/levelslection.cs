@@ -7,11 +7,11 @@ using UnityEngine;
 public class levelslection : MonoBehaviour
 {
 /// <summary>
-/// Screen size is read once when the object is created, so the layout does not follow a later
+/// Screen size is read once when the script starts, so the layout does not follow a later
 /// resolution change.
 /// </summary>
-private float SH= Screen.height;
-private float SW= Screen.width;
+private float SH;
+private float SW;
 public GUISkin skins;
 public int counter=0;
 public Texture LevelLocked;
@@ -32,6 +32,8 @@ public GameObject Level3Panel;
 public GameObject Level4Panel;
 
 public void Start(){
+SH= Screen.height;
+SW= Screen.width;
 counter=0;
 // Set on every visit to this screen, before any level is chosen.
 PlayerPrefs.SetInt("LoadLevel",1);

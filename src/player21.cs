@@ -12,8 +12,8 @@ public GUISkin guiSkin;
 public GameObject cong;
 public GameObject currentLevelControls;
 
-private float SW=Screen.width;
-private float SH=Screen.height;
+private float SW;
+private float SH;
 
 //--------------------------inspector variables--
 public bool cross1;
@@ -40,7 +40,8 @@ public Texture level4tex;
 public RadarScript radar;
 
 public void Start () {
-	
+	SW=Screen.width;
+	SH=Screen.height;
     RenderSettings.skybox = otherSkybox;
 	
 	// Spawners stay off until the intro finishes.
