@@ -29,6 +29,8 @@ public class ObliqueNear : MonoBehaviour
 	
 	public virtual void OnPreCull ()
 	{
+        // Starts from the camera's own projection, not the oblique one set on the last frame.
+        camera.ResetProjectionMatrix();
         Matrix4x4 projection = camera.projectionMatrix;
 		Matrix4x4 worldToCamera = camera.worldToCameraMatrix;
 

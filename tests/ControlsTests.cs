@@ -111,6 +111,8 @@ public class ControlsTests : GameTest
         Camera lens = camera.AddComponent<Camera>();
         camera.AddComponent<ObliqueNear>().plane = Thing("Water", new Vector3(0, -2, 5)).transform;
         Host.Step();
+        // The second frame starts again from the camera's own projection.
+        Host.Step();
         Assert.Equal(0.3f, lens.nearClipPlane, 3);
         Vector3 onPlane = lens.worldToCameraMatrix.MultiplyPoint(new Vector3(1, -2, 8));
         Vector4 clip = lens.projectionMatrix * new Vector4(onPlane.x, onPlane.y, onPlane.z, 1);

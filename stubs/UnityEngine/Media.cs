@@ -48,6 +48,8 @@ namespace UnityEngine
             }
         }
 
+        public void ResetProjectionMatrix() { customProjection = false; }
+
         /// <summary>World to camera space, where the camera looks down -z.</summary>
         public Matrix4x4 worldToCameraMatrix
         {
