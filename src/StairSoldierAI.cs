@@ -94,10 +94,10 @@ public class StairSoldierAI : MonoBehaviour
 
 
         //attack Logic
-        if (Vector3.Distance(model.position, player.position) <= attackDist)
+        if (Vector3.Distance(model.position, player.position) <= attackDist || !climbUp)
         {
-            // Climbing ends for good here; the ladder branch never runs again even if the distance
-            // grows.
+            // Climbing ends for good here; the ladder branch never runs again and this one goes on
+            // even if the distance grows.
             climbUp = false;
             model.animation.Stop(moveAnim.name);
             model.animation.Play(runAnim.name);

@@ -170,20 +170,20 @@ public class EnemyTests : GameTest
     [Fact]
     public void The_stair_soldier_climbs_until_near_its_mark_then_runs_toward_the_player_and_fires_in_range()
     {
-        GameObject player = PlayerAt(new Vector3(0, 1.5f, 12));
+        GameObject player = PlayerAt(new Vector3(0, 3, 12));
         GameObject soldier = Soldier(Vector3.zero);
-        StairSoldierAI ai = Equip<StairSoldierAI>(soldier, Thing("Mark", new Vector3(0, 3, 6)).transform);
+        StairSoldierAI ai = Equip<StairSoldierAI>(soldier, Thing("Mark", new Vector3(0, 3, 0.2f)).transform);
         ai.player2 = player.transform;
-        ai.attackDist = 6.2f;
-        ai.runDistance = 6.5f;
+        ai.attackDist = 0.5f;
+        ai.runDistance = 3;
         ai.localSpeed = 2;
         Host.Run(0.5f);
         Assert.InRange(soldier.transform.position.y, 0.8f, 1.2f);
         Assert.Equal(0, soldier.transform.position.z, 2);
-        Host.Run(3.5f);
+        Host.Run(5.5f);
         Assert.False(ai.climbUp);
-        Assert.InRange(soldier.transform.position.y, 1.4f, 1.6f);
-        Assert.InRange(soldier.transform.position.z, 5.3f, 5.9f);
+        Assert.InRange(soldier.transform.position.y, 2.5f, 3f);
+        Assert.InRange(soldier.transform.position.z, 8.5f, 9.1f);
         Assert.True(GameManager.MAX_HEALTH < 1000);
     }
 
