@@ -50,8 +50,7 @@ GUI.skin=mySkin;
 // All rectangles are fractions of the screen; for example at 1280 wide, SW*0.9f puts the corner
 // button at x=1152.
 GUI.DrawTexture(new Rect((SW*0.0008f),(SH*0.0005f),(SW*1),(SH*1)),uLevel11);
-// Each page toggles only its own panel and the one before it, so paging back leaves the later
-// panel active.
+// Each page turns on its own panel and off the ones beside it, so one panel shows either way.
 if (counter == 0) {
         Level1Panel.SetActive (true);
         Level2Panel.SetActive(false);
@@ -73,6 +72,7 @@ if (counter==1)
 {
         Level1Panel.SetActive (false);
         Level2Panel.SetActive(true);
+        Level3Panel.SetActive(false);
 		GUI.DrawTexture(new Rect((SW*0.0008f),(SH*0.0005f),(SW*1),(SH*1)),LevelLocked);
 		// Compared as a string, so only the exact value "true" unlocks; a missing key returns an
 		// empty string and stays locked.
@@ -103,6 +103,7 @@ if (counter==2)
 {
         Level2Panel.SetActive(false);
         Level3Panel.SetActive (true);
+        Level4Panel.SetActive(false);
 		
 		GUI.DrawTexture(new Rect((SW*0.0008f),(SH*0.0005f),(SW*1),(SH*1)),LevelLocked);
 		if(PlayerPrefs.GetString("level2cleared")=="true"){

@@ -171,6 +171,7 @@ public class FlowTests : GameTest
         Assert.True(select.Level4Panel.activeSelf);
         for (int i = 0; i < 3; i++) Tap("previous-page");
         Assert.Equal(0, select.counter);
+        Assert.Equal(new[] { true, false, false, false }, new[] { select.Level1Panel.activeSelf, select.Level2Panel.activeSelf, select.Level3Panel.activeSelf, select.Level4Panel.activeSelf });
         Assert.Null(Drawn("previous-page"));
         Tap("home");
         Assert.Equal(0, Application.loadedLevel);
