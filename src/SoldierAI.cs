@@ -33,7 +33,7 @@ public class SoldierAI : MonoBehaviour
 
     /// <summary>
     /// Unity runs Start as a coroutine. While GameManager.isPlayeAttack is true at start, the loop
-    /// below never exits, so the setup after it runs only when that flag is false.
+    /// below never exits, so the setup runs before it.
     /// </summary>
     public virtual IEnumerator Start()
     {
@@ -44,6 +44,16 @@ public class SoldierAI : MonoBehaviour
 
 
 
+
+        isBloodDraw = false;
+        tempspeed = localSpeed;
+        model.animation[moveAnim.name].wrapMode = WrapMode.Loop;
+        model.animation[attackAnim.name].wrapMode = WrapMode.Once;
+
+        // The fire sound starts muted and EnemySound unmutes it 3 seconds later.
+        Invoke("EnemySound", 3);
+
+        GameObject.Find("EnemyFireSound").audio.mute = true;
 
         if (GameManager.isPlayeAttack)
         {
@@ -62,16 +72,6 @@ public class SoldierAI : MonoBehaviour
 
             }
         }
-
-        isBloodDraw = false;
-        tempspeed = localSpeed;
-        model.animation[moveAnim.name].wrapMode = WrapMode.Loop;
-        model.animation[attackAnim.name].wrapMode = WrapMode.Once;
-
-        // The fire sound starts muted and EnemySound unmutes it 3 seconds later.
-        Invoke("EnemySound", 3);
-
-        GameObject.Find("EnemyFireSound").audio.mute = true;
     }
 
 

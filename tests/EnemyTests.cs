@@ -168,6 +168,17 @@ public class EnemyTests : GameTest
     }
 
     [Fact]
+    public void A_soldier_that_starts_after_the_player_has_fired_blinks_its_fire_and_still_sets_up()
+    {
+        GameManager.isPlayeAttack = true;
+        SoldierAI ai = Equip<SoldierAI>(Soldier(new Vector3(0, 0, 600)), PlayerAt(Vector3.zero).transform);
+        Host.Step();
+        Assert.True(ai.FireEfect.activeSelf);
+        Assert.True(GameObject.Find("EnemyFireSound").audio.mute);
+        Assert.Equal(0.8f, ai.localSpeed);
+    }
+
+    [Fact]
     public void The_stair_soldier_climbs_until_near_its_mark_then_runs_toward_the_player_and_fires_in_range()
     {
         GameObject player = PlayerAt(new Vector3(0, 3, 12));
