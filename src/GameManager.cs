@@ -555,8 +555,9 @@ public Transform cameraPos;
 
             if (GUI.Button(new Rect(Screen.width * 0.30f, Screen.height * 0.45f, Screen.width * 0.35f, Screen.height * 0.25f), string.Empty, guiSkin.customStyles[40]))
             {
-                // Back at 1000, DrawGamePlayGUI returns to the 0..100 health scale.
+                // Back at 1000, DrawGamePlayGUI returns to the 0..100 health scale, as at Start.
                 MAX_HEALTH = 1000;
+                currentHealth = 100;
                
                 Time.timeScale = 1;
               

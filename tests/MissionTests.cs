@@ -267,12 +267,19 @@ public class MissionTests : GameTest
     {
         PlayerPrefs.SetInt("isRewardVideo", 1);
         Mission(2);
+        float bar = Texture("healthbar 1").rect.width;
         Assert.True(GameManager.in_health);
         Assert.Equal(0, Time.timeScale);
         Tap("offer-video");
         Assert.Equal(1, PlayerPrefs.GetInt("Reward Video"));
         GameManager.MAX_HEALTH = 400;
-        Tap("restore-health");
+        Host.Step();
+        GUI.Entry restore = Drawn("restore-health");
+        Host.Click(restore.rect.x + 1, restore.rect.y + 1);
+        Host.Step();
+        // The bar of the frame that restores health is the full one of the start.
+        Assert.Equal(bar, Texture("healthbar 1").rect.width);
+        Host.Step();
         Assert.InRange(GameManager.MAX_HEALTH, 999f, 1000f);
         Assert.Equal(1, Time.timeScale);
         Assert.False(GameManager.show_resume);
