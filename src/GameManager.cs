@@ -449,9 +449,9 @@ public class GameManager : MonoBehaviour {
             GameObject.Find("heliInterier").transform.localPosition =new Vector3(100,100,100);
             rotationScript.enabled=false;
             // After death the player sinks at 0.06 units/s until cameraPos drops to 0.15 local
-            // height.
+            // height, in real time, as OnDeath stops the game's time.
             if(cameraPos.localPosition.y>0.15f)
-            transform.Translate(new Vector3(0, -0.2f, 0) * Time.deltaTime*0.3f);
+            transform.Translate(new Vector3(0, -0.2f, 0) * Time.unscaledDeltaTime*0.3f);
         }
 
        
@@ -1149,9 +1149,8 @@ public Transform cameraPos;
 				}
             }
         }
-        // This block sits outside the per-gun checks, so it runs on every BulletFire call
-        // whichever gun is selected.
-        if (playerGunBurst1 <= 0)
+        // The second gun's dry-fire sound, only while that gun is selected.
+        if (index && playerGunBurst1 <= 0)
         {
             if (Time.time > DFireTime)
             {

@@ -10,11 +10,10 @@ public void Update () {
 	{
 	    Debug.Log("Here");
 		int zValue=0;
-		Quaternion rot=gameObject.transform.rotation;
-		// Sets a raw quaternion component, not an Euler angle; the quaternion is not
-		// re-normalised.
+		Vector3 rot=gameObject.transform.eulerAngles;
+		// Clears the yaw angle and keeps the other two.
 		rot.y=zValue;
-		gameObject.transform.rotation=rot;
+		gameObject.transform.eulerAngles=rot;
 	}
 }
 }

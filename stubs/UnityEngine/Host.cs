@@ -286,6 +286,7 @@ namespace UnityEngine
 
         public static float time { get; private set; }
         public static float deltaTime { get; private set; }
+        public static float unscaledDeltaTime { get; private set; }
 
         /// <summary>The mean deltaTime of the last ten frames.</summary>
         public static float smoothDeltaTime { get; private set; }
@@ -295,6 +296,7 @@ namespace UnityEngine
 
         internal static void Advance(float dt)
         {
+            unscaledDeltaTime = dt;
             deltaTime = dt * timeScale;
             time += deltaTime;
             recent.Enqueue(deltaTime);
@@ -306,7 +308,7 @@ namespace UnityEngine
 
         internal static void Reset()
         {
-            time = deltaTime = smoothDeltaTime = 0;
+            time = deltaTime = unscaledDeltaTime = smoothDeltaTime = 0;
             frameCount = 0;
             timeScale = 1;
             recent.Clear();
