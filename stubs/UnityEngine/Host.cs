@@ -33,7 +33,6 @@ namespace UnityEngine
         static readonly List<Routine> routines = new List<Routine>();
         static readonly Dictionary<string, MethodInfo> methods = new Dictionary<string, MethodInfo>();
         internal static int pendingLevel = -1;
-        static int frame;
 
         /// <summary>What each scene index builds.</summary>
         public static readonly Dictionary<int, Action> Scenes = new Dictionary<int, Action>();
@@ -136,7 +135,6 @@ namespace UnityEngine
         {
             Time.Advance(dt);
             Time.frameCount++;
-            frame++;
             BeginInput();
 
             foreach (MonoBehaviour b in Behaviours())
@@ -265,7 +263,7 @@ namespace UnityEngine
             }
             WaitForSeconds wait = r.body.Current as WaitForSeconds;
             r.resumeAt = Time.time + (wait != null ? wait.seconds : 0);
-            r.yieldedFrame = frame;
+            r.yieldedFrame = Time.frameCount;
             return true;
         }
 
@@ -274,7 +272,7 @@ namespace UnityEngine
             foreach (Routine r in routines.ToArray())
             {
                 if (r.owner.destroyed || !r.owner.gameObject.activeInHierarchy) { routines.Remove(r); continue; }
-                if (r.yieldedFrame == frame || r.resumeAt > Time.time) continue;
+                if (r.yieldedFrame == Time.frameCount || r.resumeAt > Time.time) continue;
                 if (!Advance(r)) routines.Remove(r);
             }
         }
