@@ -31,7 +31,7 @@ public class CamreScript : MonoBehaviour
 
         print("Shake Camera");
         // Shakes 0.3 units along X for cameraShakeFactor seconds.
-        iTweenClass.ShakePosition(gameObject, new Vector3(0.3f, 0, 0), cameraShakeFactor);
+        iTween.ShakePosition(gameObject, new Vector3(0.3f, 0, 0), cameraShakeFactor);
         Invoke("CameraRepositioning", 0.5f);
     }
 

@@ -3,7 +3,7 @@
 // the amount on each frame for that many seconds, then puts it back where it was.
 using UnityEngine;
 
-public static class iTweenClass
+public static class iTween
 {
     public static void ShakePosition(GameObject target, Vector3 amount, float time)
     {
