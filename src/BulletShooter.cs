@@ -17,8 +17,8 @@ public class BulletShooter : MonoBehaviour
         {
             // The bullet copies the muzzle rotation and is launched along muzzle forward. With
             // speed 10 it starts at 10 units/s.
-            Rigidbody rigidbody = (Rigidbody) Instantiate(bullet, muzzlePoint.position, muzzlePoint.rotation);
-            rigidbody.velocity = muzzlePoint.forward * speed;
+            Rigidbody clone = (Rigidbody) Instantiate(bullet, muzzlePoint.position, muzzlePoint.rotation);
+            clone.velocity = muzzlePoint.forward * speed;
         }
     }
 }

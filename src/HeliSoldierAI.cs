@@ -82,10 +82,10 @@ public class HeliSoldierAI : MonoBehaviour
 					model.rotation = Quaternion.Slerp(model.rotation, Quaternion.LookRotation(player.position - model.position), Time.deltaTime * 9);
 					// Keeps only the yaw so the soldier stays upright while turning.
 					model.eulerAngles = new Vector3(0, model.eulerAngles.y, 0);
-					Vector3 vector = model.TransformDirection(0, 0, localSpeed);
+					Vector3 velocity = model.TransformDirection(0, 0, localSpeed);
 					// localSpeed is in units per second: 0.8 moves about 0.013 per frame at 60
 					// fps.
-					rigidbody.MovePosition(new Vector3(rigidbody.position.x, rigidbody.position.y, rigidbody.position.z) + vector * Time.deltaTime);
+					rigidbody.MovePosition(new Vector3(rigidbody.position.x, rigidbody.position.y, rigidbody.position.z) + velocity * Time.deltaTime);
 					model.animation.Play(moveAnim.name);
 				}
 			}
@@ -107,13 +107,13 @@ public class HeliSoldierAI : MonoBehaviour
 					// Both objects are looked up by name; if Player or Capsule is not in the
 					// scene, .transform throws.
 					target = GameObject.Find("Player").transform;
-					Vector3 vector2 = target.position - transform.position;
-					Quaternion quaternion = Quaternion.LookRotation(vector2 * 2f);
+					Vector3 direction = target.position - transform.position;
+					Quaternion rotation = Quaternion.LookRotation(direction * 2f);
 					checkHitByEnemy = GameObject.Find("Capsule").transform;
-					// Scaling vector2 by 2 does not change the look direction.
-					quaternion.x = 0;
-					quaternion.z = 0;
-					transform.rotation = quaternion;
+					// Scaling direction by 2 does not change the look direction.
+					rotation.x = 0;
+					rotation.z = 0;
+					transform.rotation = rotation;
 					localSpeed = 0;
 					model.animation.Stop(runAnim.name);
 					Attack();
@@ -129,28 +129,28 @@ public class HeliSoldierAI : MonoBehaviour
 
 	public virtual void Attack()
 	{
-		GameObject gameObject = null;
+		GameObject muzzleClone = null;
 		if (!model.animation.IsPlaying(attackAnim.name) && !model.animation.IsPlaying("Daying_on_belt") && !model.animation.IsPlaying("MRG_Daying_squat") && !model.animation.IsPlaying("Daying_squat"))
 		{
-			gameObject = (GameObject)Instantiate(flame, posGo.transform.position, posGo.transform.rotation);
+			muzzleClone = (GameObject)Instantiate(flame, posGo.transform.position, posGo.transform.rotation);
 		}
 		model.animation[attackAnim.name].layer = 1;
 		model.animation.Play(attackAnim.name);
-		Destroy(gameObject, 0.07f);
+		Destroy(muzzleClone, 0.07f);
 		animation.CrossFade(idleAnim.name, 0.2f);
 		model.animation.Stop(idleAnim.name);
-		Vector3 vector = checkHitByEnemy.transform.position - transform.position;
-		RaycastHit info = default(RaycastHit);
+		Vector3 direction = checkHitByEnemy.transform.position - transform.position;
+		RaycastHit hit = default(RaycastHit);
 		int num = UnityEngine.Random.Range(0, 5);
-		if (Physics.Raycast(transform.position, vector, out info) && info.collider.tag == "Player")
+		if (Physics.Raycast(transform.position, direction, out hit) && hit.collider.tag == "Player")
 		{
 			// Attack runs every in-range frame, so a clear line of sight costs 0.08 per frame,
 			// about 4.8 per second at 60 fps.
 			GameManager.MAX_HEALTH -= 0.08f;
-			Vector3 vector2 = info.point - transform.position;
-			Vector3 direction = Vector3.Reflect(vector2, info.normal);
-			Debug.DrawLine(transform.position, info.point, Color.red);
-			Debug.DrawRay(info.point, direction, Color.green);
+			Vector3 incomingVec = hit.point - transform.position;
+			Vector3 reflectVec = Vector3.Reflect(incomingVec, hit.normal);
+			Debug.DrawLine(transform.position, hit.point, Color.red);
+			Debug.DrawRay(hit.point, reflectVec, Color.green);
 		}
 	}
 }

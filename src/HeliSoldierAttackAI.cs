@@ -70,19 +70,19 @@ public class HeliSoldierAttackAI : MonoBehaviour
 			{
 				model.rotation = Quaternion.Slerp(model.rotation, Quaternion.LookRotation(player.position - model.position), Time.deltaTime * 9);
 				model.eulerAngles = new Vector3(0, model.eulerAngles.y, 0);
-				Vector3 vector = model.TransformDirection(0, 0, localSpeed);
-				rigidbody.MovePosition(new Vector3(rigidbody.position.x, rigidbody.position.y, rigidbody.position.z) + vector * Time.deltaTime);
+				Vector3 velocity = model.TransformDirection(0, 0, localSpeed);
+				rigidbody.MovePosition(new Vector3(rigidbody.position.x, rigidbody.position.y, rigidbody.position.z) + velocity * Time.deltaTime);
 				model.animation.Play(moveAnim.name);
 			}
 			if (Vector3.Distance(model.position, player.position) <= attackDist)
 			{
 				target = GameObject.Find("Player").transform;
-				Vector3 vector2 = target.position - transform.position;
-				Quaternion quaternion = Quaternion.LookRotation(vector2 * 2f);
+				Vector3 direction = target.position - transform.position;
+				Quaternion rotation = Quaternion.LookRotation(direction * 2f);
 				checkHitByEnemy = GameObject.Find("Capsule").transform;
-				quaternion.x = 0;
-				quaternion.z = 0;
-				transform.rotation = quaternion;
+				rotation.x = 0;
+				rotation.z = 0;
+				transform.rotation = rotation;
 				// Speed drops to zero while attacking and is restored from the value saved in
 				// Start once the player leaves range.
 				localSpeed = 0;
@@ -104,28 +104,28 @@ public class HeliSoldierAttackAI : MonoBehaviour
 
 	public virtual void Attack()
 	{
-		GameObject gameObject = null;
+		GameObject muzzleClone = null;
 		if (!model.animation.IsPlaying(attackAnim.name) && !model.animation.IsPlaying("Daying_on_belt") && !model.animation.IsPlaying("MRG_Daying_squat") && !model.animation.IsPlaying("Daying_squat"))
 		{
-			gameObject = (GameObject)Instantiate(flame, posGo.transform.position, posGo.transform.rotation);
+			muzzleClone = (GameObject)Instantiate(flame, posGo.transform.position, posGo.transform.rotation);
 		}
 		model.animation[attackAnim.name].layer = 1;
 		model.animation.Play(attackAnim.name);
-		Destroy(gameObject, 0.07f);
+		Destroy(muzzleClone, 0.07f);
 		animation.CrossFade(idleAnim.name, 0.2f);
 		model.animation.Stop(idleAnim.name);
-		Vector3 vector = checkHitByEnemy.transform.position - transform.position;
-		RaycastHit info = default(RaycastHit);
+		Vector3 direction = checkHitByEnemy.transform.position - transform.position;
+		RaycastHit hit = default(RaycastHit);
 		int num = UnityEngine.Random.Range(0, 5);
-		if (Physics.Raycast(transform.position, vector, out info) && info.collider.tag == "Player")
+		if (Physics.Raycast(transform.position, direction, out hit) && hit.collider.tag == "Player")
 		{
 			// Every in-range frame with a ray hit on the Player tag removes 0.08, about 4.8 per
 			// second at 60 fps.
 			GameManager.MAX_HEALTH -= 0.08f;
-			Vector3 vector2 = info.point - transform.position;
-			Vector3 direction = Vector3.Reflect(vector2, info.normal);
-			Debug.DrawLine(transform.position, info.point, Color.red);
-			Debug.DrawRay(info.point, direction, Color.green);
+			Vector3 incomingVec = hit.point - transform.position;
+			Vector3 reflectVec = Vector3.Reflect(incomingVec, hit.normal);
+			Debug.DrawLine(transform.position, hit.point, Color.red);
+			Debug.DrawRay(hit.point, reflectVec, Color.green);
 		}
 	}
 }

@@ -17,16 +17,15 @@ public class MissileLauncher : MonoBehaviour
     {
         if(Input.GetKeyDown(KeyCode.Mouse1))
         {
-            Rigidbody rigidbody = (Rigidbody) Instantiate(Missle, Spawn.position, Spawn.rotation);
-            rigidbody.velocity = Spawn.forward * speed;
+            Rigidbody clone = (Rigidbody) Instantiate(Missle, Spawn.position, Spawn.rotation);
+            clone.velocity = Spawn.forward * speed;
         }
         // Camera.main needs a camera tagged MainCamera. If the ray hits nothing, Spawn keeps its
         // previous direction.
         ray = Camera.main.ScreenPointToRay(Input.mousePosition);
         if(Physics.Raycast(ray, out hit))
         {
-            Vector3 vector = hit.point;
-            Spawn.transform.LookAt(vector);
+            Spawn.transform.LookAt(hit.point);
         }
     }
 }

@@ -22,7 +22,7 @@ public class RocketSoldierAI : MonoBehaviour
 
 	private GameObject rocketObject;
 
-	private GameObject prefebRL;
+	private GameObject rocketClone;
 
 	public GameObject rocketPostion;
 
@@ -63,14 +63,14 @@ public class RocketSoldierAI : MonoBehaviour
 		// An object named Marine_Troop_RocketGun(Clone) must exist at Start; the template rocket's
 		// trail stays at 0 until Anim sets it to 0.3.
 		Component[] components = GameObject.Find("Marine_Troop_RocketGun(Clone)").GetComponentsInChildren(typeof(Transform));
-		Transform transform;
-		var num = 0;
-		for (int i = components.Length; num < i; num++)
+		Transform child;
+		var index = 0;
+		for (int count = components.Length; index < count; index++)
 		{
-			transform = (Transform)components[num];
-			if (transform.gameObject.name == "Rocket")
+			child = (Transform)components[index];
+			if (child.gameObject.name == "Rocket")
 			{
-				(transform.gameObject.GetComponent(typeof(TrailRenderer)) as TrailRenderer).time = 0;
+				(child.gameObject.GetComponent(typeof(TrailRenderer)) as TrailRenderer).time = 0;
 			}
 		}
 	}
@@ -97,8 +97,8 @@ public class RocketSoldierAI : MonoBehaviour
 			isZombieHitPlayer = false;
 			model.rotation = Quaternion.Slerp(model.rotation, Quaternion.LookRotation(player.position - model.position), Time.deltaTime * 9);
 			model.eulerAngles = new Vector3(0, model.eulerAngles.y, 0);
-			Vector3 vector = model.TransformDirection(0, 0, localSpeed);
-			rigidbody.MovePosition(new Vector3(rigidbody.position.x, rigidbody.position.y, rigidbody.position.z) + vector * Time.deltaTime);
+			Vector3 velocity = model.TransformDirection(0, 0, localSpeed);
+			rigidbody.MovePosition(new Vector3(rigidbody.position.x, rigidbody.position.y, rigidbody.position.z) + velocity * Time.deltaTime);
 			model.animation.Play(moveAnim.name);
 			// Nothing here resets isZombieRun, so the footstep sound plays once.
 			if (!isZombieRun)
@@ -128,11 +128,11 @@ public class RocketSoldierAI : MonoBehaviour
 
 	public virtual void Attack()
 	{
-		var vector = target.position - transform.position;
-		Quaternion quaternion = Quaternion.LookRotation(vector * 2f);
-		quaternion.x = 0;
-		quaternion.z = 0;
-		transform.rotation = quaternion;
+		var direction = target.position - transform.position;
+		Quaternion rotation = Quaternion.LookRotation(direction * 2f);
+		rotation.x = 0;
+		rotation.z = 0;
+		transform.rotation = rotation;
 		// A delay of 0 fires the first rocket at once, then every 10 s; the flag keeps the
 		// per-frame Attack calls from stacking repeats.
 		if (!isAttackAnimationStart)
@@ -169,40 +169,40 @@ public class RocketSoldierAI : MonoBehaviour
 			return;
 		}
 		Component[] components = GameObject.Find("Marine_Troop_RocketGun(Clone)").GetComponentsInChildren(typeof(Transform));
-		Transform transform;
-		var num = 0;
-		for (int i = components.Length; num < i; num++)
+		Transform child;
+		var index = 0;
+		for (int count = components.Length; index < count; index++)
 		{
-			transform = (Transform)components[num];
-			if (transform.gameObject.name != "Rocket")
+			child = (Transform)components[index];
+			if (child.gameObject.name != "Rocket")
 			{
 				continue;
 			}
-			transform.gameObject.active = true;
+			child.gameObject.active = true;
 			// The template gets its Rigidbody and collider once, so every later clone copies them.
 			if (!isRigidBodyAdd)
 			{
-				transform.gameObject.AddComponent(typeof(Rigidbody));
-				transform.gameObject.AddComponent(typeof(BoxCollider));
-				transform.gameObject.tag = "Rocket";
-				transform.rigidbody.mass = 2;
-				transform.rigidbody.useGravity = false;
-				(transform.gameObject.GetComponent(typeof(TrailRenderer)) as TrailRenderer).time = 0.3f;
+				child.gameObject.AddComponent(typeof(Rigidbody));
+				child.gameObject.AddComponent(typeof(BoxCollider));
+				child.gameObject.tag = "Rocket";
+				child.rigidbody.mass = 2;
+				child.rigidbody.useGravity = false;
+				(child.gameObject.GetComponent(typeof(TrailRenderer)) as TrailRenderer).time = 0.3f;
 				isRigidBodyAdd = true;
 			}
 			if (!isRocketInstantiate)
 			{
-				rocketObject = transform.gameObject;
+				rocketObject = child.gameObject;
 				// Scale is set on the template before cloning so the clone inherits it.
 				rocketObject.transform.localScale = new Vector3(0.5f, 0.4f, 0.3f);
-				prefebRL = (GameObject)Instantiate(rocketObject, rocketPostion.transform.position, rocketPostion.transform.rotation);
+				rocketClone = (GameObject)Instantiate(rocketObject, rocketPostion.transform.position, rocketPostion.transform.rotation);
 				// Health drops by 1 at launch, whether or not the rocket reaches the player.
 				GameManager.MAX_HEALTH -= 1;
-				if (prefebRL.rigidbody)
+				if (rocketClone.rigidbody)
 				{
 					// The force is in this soldier's local space: mostly forward (500), some lift
 					// (100) and a slight push left (-10).
-					prefebRL.rigidbody.AddForce(this.transform.TransformDirection(new Vector3(-10, 100, 500)));
+					rocketClone.rigidbody.AddForce(transform.TransformDirection(new Vector3(-10, 100, 500)));
 					model.animation.Stop(moveAnim.name);
 					model.animation[attackAnim.name].layer = 2;
 					model.animation.Play(attackAnim.name);
@@ -211,12 +211,12 @@ public class RocketSoldierAI : MonoBehaviour
 				}
 				else
 				{
-					Destroy(prefebRL.gameObject);
+					Destroy(rocketClone.gameObject);
 				}
 			}
 			// After cloning, the template is moved out to local (100, 100.29, 100), away from the
 			// launcher.
-			transform.gameObject.transform.localPosition = new Vector3(100, 100.294334f, 100);
+			child.gameObject.transform.localPosition = new Vector3(100, 100.294334f, 100);
 		}
 	}
 }
