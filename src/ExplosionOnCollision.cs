@@ -12,9 +12,8 @@ public class ExplosionOnCollision : MonoBehaviour
     public virtual void OnCollisionEnter(Collision collision)
     {
         ContactPoint contactPoint = collision.contacts[0];
-        Quaternion quaternion = Quaternion.FromToRotation(Vector3.up, contactPoint.normal);
-        Vector3 pos = contactPoint.point;
-        Instantiate(explosionPrefab, pos, quaternion);
+        Quaternion rotation = Quaternion.FromToRotation(Vector3.up, contactPoint.normal);
+        Instantiate(explosionPrefab, contactPoint.point, rotation);
         // The object is destroyed after the explosion spawns, so a further collision in the same
         // step may call this again.
         Destroy(gameObject, 0f);
