@@ -23,7 +23,6 @@ public class PlaneHud : MonoBehaviour
     /// </summary>
     public virtual void OnGUI()
     {
-        bool flag = true;
         GUI.skin = guiSkin;
         // Rects are anchored to Screen.height, so the panel stays in the bottom-left corner,
         // 200x100, at any resolution.
@@ -38,7 +37,7 @@ public class PlaneHud : MonoBehaviour
         // When the gear is on, the gear object is enabled and its cover hidden. When it is off,
         // the reverse applies. The two branches are exclusive, so exactly one of the objects is
         // active.
-        if(item7value == flag)
+        if(item7value)
         {
             gear.active = true;
             covergear.active = false;

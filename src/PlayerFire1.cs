@@ -56,10 +56,9 @@ public class PlayerFire1 : MonoBehaviour
 
 	public virtual void Update()
 	{
-		var flag = true;
 		// Without the active check, an inactive enemyShipOne would report no colliders and count
 		// as cleared.
-		if (enemyShipOne.GetComponentsInChildren(typeof(CapsuleCollider)).Length == 0 && enemyShipOne.activeInHierarchy == flag)
+		if (enemyShipOne.GetComponentsInChildren(typeof(CapsuleCollider)).Length == 0 && enemyShipOne.activeInHierarchy)
 		{
 			LevelXCleared();
 		}

@@ -9,10 +9,9 @@ public void Update () {
 	if(transform.root.gameObject.transform.position.y<10)
 	{
 	    Debug.Log("Here");
-		int zValue=0;
 		Vector3 rot=gameObject.transform.eulerAngles;
 		// Clears the yaw angle and keeps the other two.
-		rot.y=zValue;
+		rot.y=0;
 		gameObject.transform.eulerAngles=rot;
 	}
 }
