@@ -157,33 +157,33 @@ public class Enemy_Instantiate : MonoBehaviour
 	{
 		// GameObject.Find returns null when no active object has this name. Reading .transform
 		// then throws, and the enemies after it are not spawned.
-		this.enemyIns1 = ((GameObject)UnityEngine.Object.Instantiate(this.enemy1, GameObject.Find("Enemy_Origin_pt1").transform.position, Quaternion.identity));
+		this.enemyIns1 = (GameObject)Instantiate(this.enemy1, GameObject.Find("Enemy_Origin_pt1").transform.position, Quaternion.identity);
 		// Parenting to EnemyShip3 makes the enemy move with the ship. The world position set above
 		// is kept.
 		this.enemyIns1.transform.parent = this.EnemyShip3.transform;
-		this.enemyIns2 = ((GameObject)UnityEngine.Object.Instantiate(this.enemy2, GameObject.Find("Enemy_Origin_pt2").transform.position, Quaternion.identity));
+		this.enemyIns2 = (GameObject)Instantiate(this.enemy2, GameObject.Find("Enemy_Origin_pt2").transform.position, Quaternion.identity);
 		this.enemyIns2.transform.parent = this.EnemyShip3.transform;
-		this.enemyIns3 = ((GameObject)UnityEngine.Object.Instantiate(this.enemy3, GameObject.Find("Enemy_Origin_pt3").transform.position, Quaternion.identity));
+		this.enemyIns3 = (GameObject)Instantiate(this.enemy3, GameObject.Find("Enemy_Origin_pt3").transform.position, Quaternion.identity);
 		this.enemyIns3.transform.parent = this.EnemyShip3.transform;
-		this.enemyIns4 = ((GameObject)UnityEngine.Object.Instantiate(this.enemy4, GameObject.Find("Enemy_Origin_pt4").transform.position, Quaternion.identity));
+		this.enemyIns4 = (GameObject)Instantiate(this.enemy4, GameObject.Find("Enemy_Origin_pt4").transform.position, Quaternion.identity);
 		this.enemyIns4.transform.parent = this.EnemyShip3.transform;
-		this.enemyIns5 = ((GameObject)UnityEngine.Object.Instantiate(this.enemy5, GameObject.Find("Enemy_Origin_pt5").transform.position, Quaternion.identity));
+		this.enemyIns5 = (GameObject)Instantiate(this.enemy5, GameObject.Find("Enemy_Origin_pt5").transform.position, Quaternion.identity);
 		this.enemyIns5.transform.parent = this.EnemyShip3.transform;
-		this.enemyIns6 = ((GameObject)UnityEngine.Object.Instantiate(this.enemy6, GameObject.Find("Enemy_Origin_pt6").transform.position, Quaternion.identity));
+		this.enemyIns6 = (GameObject)Instantiate(this.enemy6, GameObject.Find("Enemy_Origin_pt6").transform.position, Quaternion.identity);
 		this.enemyIns6.transform.parent = this.EnemyShip3.transform;
-		this.enemyIns7 = ((GameObject)UnityEngine.Object.Instantiate(this.enemy7, GameObject.Find("Enemy_Origin_pt7").transform.position, Quaternion.identity));
+		this.enemyIns7 = (GameObject)Instantiate(this.enemy7, GameObject.Find("Enemy_Origin_pt7").transform.position, Quaternion.identity);
 		this.enemyIns7.transform.parent = this.EnemyShip3.transform;
-		this.enemyIns8 = ((GameObject)UnityEngine.Object.Instantiate(this.enemy8, GameObject.Find("Enemy_Origin_pt8").transform.position, Quaternion.identity));
+		this.enemyIns8 = (GameObject)Instantiate(this.enemy8, GameObject.Find("Enemy_Origin_pt8").transform.position, Quaternion.identity);
 		this.enemyIns8.transform.parent = this.EnemyShip3.transform;
-		this.enemyIns9 = ((GameObject)UnityEngine.Object.Instantiate(this.enemy9, GameObject.Find("Enemy_Origin_pt9").transform.position, Quaternion.identity));
+		this.enemyIns9 = (GameObject)Instantiate(this.enemy9, GameObject.Find("Enemy_Origin_pt9").transform.position, Quaternion.identity);
 		this.enemyIns9.transform.parent = this.EnemyShip3.transform;
-		this.enemyIns10 = ((GameObject)UnityEngine.Object.Instantiate(this.enemy10, GameObject.Find("Enemy_Origin_pt10").transform.position, Quaternion.identity));
+		this.enemyIns10 = (GameObject)Instantiate(this.enemy10, GameObject.Find("Enemy_Origin_pt10").transform.position, Quaternion.identity);
 		this.enemyIns10.transform.parent = this.EnemyShip3.transform;
-		this.enemyIns11 = ((GameObject)UnityEngine.Object.Instantiate(this.enemy11, GameObject.Find("Enemy_Origin_pt11").transform.position, Quaternion.identity));
+		this.enemyIns11 = (GameObject)Instantiate(this.enemy11, GameObject.Find("Enemy_Origin_pt11").transform.position, Quaternion.identity);
 		this.enemyIns11.transform.parent = this.EnemyShip3.transform;
-		this.enemyIns12 = ((GameObject)UnityEngine.Object.Instantiate(this.enemy12, GameObject.Find("Enemy_Origin_pt12").transform.position, Quaternion.identity));
+		this.enemyIns12 = (GameObject)Instantiate(this.enemy12, GameObject.Find("Enemy_Origin_pt12").transform.position, Quaternion.identity);
 		this.enemyIns12.transform.parent = this.EnemyShip3.transform;
-		this.enemyIns13 = ((GameObject)UnityEngine.Object.Instantiate(this.enemy13, GameObject.Find("Enemy_Origin_pt13").transform.position, Quaternion.identity));
+		this.enemyIns13 = (GameObject)Instantiate(this.enemy13, GameObject.Find("Enemy_Origin_pt13").transform.position, Quaternion.identity);
 		this.enemyIns13.transform.parent = this.EnemyShip3.transform;
 	}
 
@@ -325,7 +325,7 @@ public class Enemy_Instantiate : MonoBehaviour
 	{
 		// The spawn point is looked up by name on every respawn, so the named object must still
 		// exist when this runs.
-		this.enemyIns1 = ((GameObject)UnityEngine.Object.Instantiate(this.enemy1, GameObject.Find("Enemy_Origin_pt1").transform.position, Quaternion.identity));
+		this.enemyIns1 = (GameObject)Instantiate(this.enemy1, GameObject.Find("Enemy_Origin_pt1").transform.position, Quaternion.identity);
 		this.enemyIns1.transform.parent = this.EnemyShip3.transform;
 		// Re-arms slot 1, so its next destruction can schedule another respawn from Update.
 		this.startInsEnemy1 = true;
@@ -336,7 +336,7 @@ public class Enemy_Instantiate : MonoBehaviour
 
 	public virtual void TopEnemyInvoke2()
 	{
-		this.enemyIns2 = ((GameObject)UnityEngine.Object.Instantiate(this.enemy2, GameObject.Find("Enemy_Origin_pt2").transform.position, Quaternion.identity));
+		this.enemyIns2 = (GameObject)Instantiate(this.enemy2, GameObject.Find("Enemy_Origin_pt2").transform.position, Quaternion.identity);
 		this.enemyIns2.transform.parent = this.EnemyShip3.transform;
 		this.startInsEnemy2 = true;
 		this.count2++;
@@ -344,7 +344,7 @@ public class Enemy_Instantiate : MonoBehaviour
 
 	public virtual void TopEnemyInvoke3()
 	{
-		this.enemyIns3 = ((GameObject)UnityEngine.Object.Instantiate(this.enemy3, GameObject.Find("Enemy_Origin_pt3").transform.position, Quaternion.identity));
+		this.enemyIns3 = (GameObject)Instantiate(this.enemy3, GameObject.Find("Enemy_Origin_pt3").transform.position, Quaternion.identity);
 		this.enemyIns3.transform.parent = this.EnemyShip3.transform;
 		this.startInsEnemy3 = true;
 		this.count3++;
@@ -352,7 +352,7 @@ public class Enemy_Instantiate : MonoBehaviour
 
 	public virtual void TopEnemyInvoke4()
 	{
-		this.enemyIns4 = ((GameObject)UnityEngine.Object.Instantiate(this.enemy4, GameObject.Find("Enemy_Origin_pt4").transform.position, Quaternion.identity));
+		this.enemyIns4 = (GameObject)Instantiate(this.enemy4, GameObject.Find("Enemy_Origin_pt4").transform.position, Quaternion.identity);
 		this.enemyIns4.transform.parent = this.EnemyShip3.transform;
 		this.startInsEnemy4 = true;
 		this.count4++;
@@ -360,7 +360,7 @@ public class Enemy_Instantiate : MonoBehaviour
 
 	public virtual void TopEnemyInvoke5()
 	{
-		this.enemyIns5 = ((GameObject)UnityEngine.Object.Instantiate(this.enemy5, GameObject.Find("Enemy_Origin_pt5").transform.position, Quaternion.identity));
+		this.enemyIns5 = (GameObject)Instantiate(this.enemy5, GameObject.Find("Enemy_Origin_pt5").transform.position, Quaternion.identity);
 		this.enemyIns5.transform.parent = this.EnemyShip3.transform;
 		this.startInsEnemy5 = true;
 		this.count5++;
@@ -368,7 +368,7 @@ public class Enemy_Instantiate : MonoBehaviour
 
 	public virtual void TopEnemyInvoke6()
 	{
-		this.enemyIns6 = ((GameObject)UnityEngine.Object.Instantiate(this.enemy6, GameObject.Find("Enemy_Origin_pt6").transform.position, Quaternion.identity));
+		this.enemyIns6 = (GameObject)Instantiate(this.enemy6, GameObject.Find("Enemy_Origin_pt6").transform.position, Quaternion.identity);
 		this.enemyIns6.transform.parent = this.EnemyShip3.transform;
 		this.startInsEnemy6 = true;
 		this.count6++;
@@ -376,7 +376,7 @@ public class Enemy_Instantiate : MonoBehaviour
 
 	public virtual void TopEnemyInvoke7()
 	{
-		this.enemyIns7 = ((GameObject)UnityEngine.Object.Instantiate(this.enemy7, GameObject.Find("Enemy_Origin_pt7").transform.position, Quaternion.identity));
+		this.enemyIns7 = (GameObject)Instantiate(this.enemy7, GameObject.Find("Enemy_Origin_pt7").transform.position, Quaternion.identity);
 		this.enemyIns7.transform.parent = this.EnemyShip3.transform;
 		this.startInsEnemy7 = true;
 		this.count7++;
@@ -384,7 +384,7 @@ public class Enemy_Instantiate : MonoBehaviour
 
 	public virtual void TopEnemyInvoke8()
 	{
-		this.enemyIns8 = ((GameObject)UnityEngine.Object.Instantiate(this.enemy8, GameObject.Find("Enemy_Origin_pt8").transform.position, Quaternion.identity));
+		this.enemyIns8 = (GameObject)Instantiate(this.enemy8, GameObject.Find("Enemy_Origin_pt8").transform.position, Quaternion.identity);
 		this.enemyIns8.transform.parent = this.EnemyShip3.transform;
 		this.startInsEnemy8 = true;
 		this.count8++;
@@ -392,7 +392,7 @@ public class Enemy_Instantiate : MonoBehaviour
 
 	public virtual void TopEnemyInvoke9()
 	{
-		this.enemyIns9 = ((GameObject)UnityEngine.Object.Instantiate(this.enemy9, GameObject.Find("Enemy_Origin_pt9").transform.position, Quaternion.identity));
+		this.enemyIns9 = (GameObject)Instantiate(this.enemy9, GameObject.Find("Enemy_Origin_pt9").transform.position, Quaternion.identity);
 		this.enemyIns9.transform.parent = this.EnemyShip3.transform;
 		this.startInsEnemy9 = true;
 		this.count9++;
@@ -400,7 +400,7 @@ public class Enemy_Instantiate : MonoBehaviour
 
 	public virtual void TopEnemyInvoke10()
 	{
-		this.enemyIns10 = ((GameObject)UnityEngine.Object.Instantiate(this.enemy10, GameObject.Find("Enemy_Origin_pt10").transform.position, Quaternion.identity));
+		this.enemyIns10 = (GameObject)Instantiate(this.enemy10, GameObject.Find("Enemy_Origin_pt10").transform.position, Quaternion.identity);
 		this.enemyIns10.transform.parent = this.EnemyShip3.transform;
 		this.startInsEnemy10 = true;
 		this.count10++;
@@ -408,7 +408,7 @@ public class Enemy_Instantiate : MonoBehaviour
 
 	public virtual void TopEnemyInvoke11()
 	{
-		this.enemyIns11 = ((GameObject)UnityEngine.Object.Instantiate(this.enemy11, GameObject.Find("Enemy_Origin_pt11").transform.position, Quaternion.identity));
+		this.enemyIns11 = (GameObject)Instantiate(this.enemy11, GameObject.Find("Enemy_Origin_pt11").transform.position, Quaternion.identity);
 		this.enemyIns11.transform.parent = this.EnemyShip3.transform;
 		this.startInsEnemy11 = true;
 		this.count11++;
@@ -416,7 +416,7 @@ public class Enemy_Instantiate : MonoBehaviour
 
 	public virtual void TopEnemyInvoke12()
 	{
-		this.enemyIns12 = ((GameObject)UnityEngine.Object.Instantiate(this.enemy12, GameObject.Find("Enemy_Origin_pt12").transform.position, Quaternion.identity));
+		this.enemyIns12 = (GameObject)Instantiate(this.enemy12, GameObject.Find("Enemy_Origin_pt12").transform.position, Quaternion.identity);
 		this.enemyIns12.transform.parent = this.EnemyShip3.transform;
 		this.startInsEnemy12 = true;
 		this.count12++;
@@ -424,7 +424,7 @@ public class Enemy_Instantiate : MonoBehaviour
 
 	public virtual void TopEnemyInvoke13()
 	{
-		this.enemyIns13 = ((GameObject)UnityEngine.Object.Instantiate(this.enemy13, GameObject.Find("Enemy_Origin_pt13").transform.position, Quaternion.identity));
+		this.enemyIns13 = (GameObject)Instantiate(this.enemy13, GameObject.Find("Enemy_Origin_pt13").transform.position, Quaternion.identity);
 		this.enemyIns13.transform.parent = this.EnemyShip3.transform;
 		this.startInsEnemy13 = true;
 		this.count13++;

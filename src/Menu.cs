@@ -120,7 +120,7 @@ public class Menu : MonoBehaviour
     /// </summary>
     public virtual void onModuleFailedEvent()
     {
-        this.loadDisplayAd();
+        loadDisplayAd();
     }
 
     public virtual void loadDisplayAd()
@@ -171,15 +171,15 @@ public class Menu : MonoBehaviour
         {
             if (ishelpButtonClick)
             {
-                GUI.DrawTexture(new Rect(0f, 0f, (float)Screen.width, (float)Screen.height), helpText);
+                GUI.DrawTexture(new Rect(0f, 0f, Screen.width, Screen.height), helpText);
                 // A transparent button over the whole screen, so a tap anywhere closes help.
-                if (GUI.Button(new Rect(0f, 0f, (float)Screen.width, (float)Screen.height), string.Empty, mySkin.customStyles[0]))
+                if (GUI.Button(new Rect(0f, 0f, Screen.width, Screen.height), string.Empty, mySkin.customStyles[0]))
                 {
                     ishelpButtonClick = false;
                 }
                 return;
             }
-            GUI.DrawTexture(new Rect(Screen.width * 0.00003f, Screen.height * 0.004f, (float)(Screen.width * 1), (float)(Screen.height * 1)), back);
+            GUI.DrawTexture(new Rect(Screen.width * 0.00003f, Screen.height * 0.004f, Screen.width * 1, Screen.height * 1), back);
             // The four bottom buttons are each about a quarter of the width at 79% of the height:
             // play, settings, store, help from left to right.
             if (GUI.Button(new Rect(SW * 0.002f, SH * 0.79f, SW * 0.2475f, SH * 0.21f), string.Empty, mySkin.customStyles[4]))
@@ -227,7 +227,7 @@ public class Menu : MonoBehaviour
         }
         if (settingbool)
         {
-            GUI.DrawTexture(new Rect(Screen.width * 0.00003f, Screen.height * 0.004f, (float)(Screen.width * 1), (float)(Screen.height * 1)), back);
+            GUI.DrawTexture(new Rect(Screen.width * 0.00003f, Screen.height * 0.004f, Screen.width * 1, Screen.height * 1), back);
             GUI.DrawTexture(new Rect(Screen.width * 0.05f, Screen.height * 0.28f, Screen.width * 0.9f, Screen.height * 0.65f), setting);
             if (GUI.Button(new Rect(SW * 0.63f, SH * 0.12f, SW * 0.25f, SH * 0.2f), string.Empty, mySkin.customStyles[11]))
             {
@@ -280,7 +280,7 @@ public class Menu : MonoBehaviour
         }
         if (isQuit)
         {
-            GUI.DrawTexture(new Rect(Screen.width * 0.00003f, Screen.height * 0.004f, (float)(Screen.width * 1), (float)(Screen.height * 1)), back);
+            GUI.DrawTexture(new Rect(Screen.width * 0.00003f, Screen.height * 0.004f, Screen.width * 1, Screen.height * 1), back);
             GUI.DrawTexture(new Rect(Screen.width * 0.05f, Screen.height * 0.28f, Screen.width * 0.9f, Screen.height * 0.65f), texQuit);
             if (GUI.Button(new Rect(SW * 0.24f, SH * 0.5f, SW * 0.25f, SH * 0.2f), string.Empty, mySkin.customStyles[17]))
             {
@@ -479,7 +479,7 @@ public class Menu : MonoBehaviour
                     // StartCoroutine runs Load at once up to its first yield, so the activity
                     // indicator starts before the level load below is requested. The same order
                     // holds for every mission.
-                    base.StartCoroutine(this.Load());
+                    StartCoroutine(Load());
                     // destroy_b is 1 only when the menu leaves for a mission. Start puts it back
                     // to 0 whenever this menu loads.
                     PlayerPrefs.SetInt("destroy_b", 1);
@@ -498,7 +498,7 @@ public class Menu : MonoBehaviour
                     {
                         audio.PlayOneShot(buttonClick, 2f);
                     }
-                    this.StartCoroutine(this.Load());
+                    StartCoroutine(Load());
                     PlayerPrefs.SetInt("destroy_b", 1);
                     Application.LoadLevel(3);
                 }
@@ -514,7 +514,7 @@ public class Menu : MonoBehaviour
                     {
                         audio.PlayOneShot(buttonClick, 2f);
                     }
-                    base.StartCoroutine(this.Load());
+                    StartCoroutine(Load());
                     PlayerPrefs.SetInt("destroy_b", 1);
                     Application.LoadLevel(4);
                 }
@@ -530,7 +530,7 @@ public class Menu : MonoBehaviour
                     {
                         audio.PlayOneShot(buttonClick, 2f);
                     }
-                    base.StartCoroutine(this.Load());
+                    StartCoroutine(Load());
                     PlayerPrefs.SetInt("destroy_b", 1);
                     Application.LoadLevel(5);
                 }
@@ -547,7 +547,7 @@ public class Menu : MonoBehaviour
                     {
                         audio.PlayOneShot(buttonClick, 2f);
                     }
-                    base.StartCoroutine(this.Load());
+                    StartCoroutine(Load());
                     PlayerPrefs.SetInt("destroy_b", 1);
                     Application.LoadLevel(6);
                 }
