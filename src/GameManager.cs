@@ -199,7 +199,7 @@ public class GameManager : MonoBehaviour {
 		guiSkin.customStyles[2].fontSize = (int)(SW*0.02f);
 
 		isPause = false;
-		MAX_HEALTH = 1000;
+		MAX_HEALTH = INITIAL_HEALTH;
 		// Only the exact strings "True" and "False" change the volume; any other value leaves it
 		// as it is.
 		if(PlayerPrefs.GetString("SoundOn") == "True")
@@ -556,7 +556,7 @@ public Transform cameraPos;
             if (GUI.Button(new Rect(Screen.width * 0.30f, Screen.height * 0.45f, Screen.width * 0.35f, Screen.height * 0.25f), string.Empty, guiSkin.customStyles[40]))
             {
                 // Back at 1000, DrawGamePlayGUI returns to the 0..100 health scale, as at Start.
-                MAX_HEALTH = 1000;
+                MAX_HEALTH = INITIAL_HEALTH;
                 currentHealth = 100;
                
                 Time.timeScale = 1;
@@ -949,13 +949,13 @@ public Transform cameraPos;
     public virtual void DrawGamePlayGUI()
     {
 
-        float gunBurstWidth;
+        float healthBarWidth;
 
         // Health bar width. While MAX_HEALTH is at its initial 1000, currentHealth is read on a
         // 0..100 scale. Example with SH = 1080: btnHealthWidth = 358, and 100/100*358/1.2 ≈ 298,
         // drawn at ×1.95 ≈ 582 px.
         if (MAX_HEALTH == INITIAL_HEALTH)
-            gunBurstWidth = (currentHealth / 100 * btnHealthWidth / 1.2f);
+            healthBarWidth = (currentHealth / 100 * btnHealthWidth / 1.2f);
         else
         {
 				
@@ -964,12 +964,12 @@ public Transform cameraPos;
             // currentHealth is copied here, a MAX_HEALTH of 0 or less makes OnGUI take the death
             // branch.
             currentHealth = MAX_HEALTH;
-            gunBurstWidth = (currentHealth / 1000 * btnHealthWidth / 1.2f);
+            healthBarWidth = (currentHealth / INITIAL_HEALTH * btnHealthWidth / 1.2f);
         }
 
         if (pausebool)
         {
-            GUI.DrawTexture(new Rect(btnHealthX * 0.1f, btnHealthY * 1.425f, (gunBurstWidth) * 1.95f, btnHealthY * 0.25f), clockFG);
+            GUI.DrawTexture(new Rect(btnHealthX * 0.1f, btnHealthY * 1.425f, (healthBarWidth) * 1.95f, btnHealthY * 0.25f), clockFG);
             GUI.DrawTexture(new Rect(btnHealthX * 0.05f, btnHealthY * 1.25f, btnHealthX * 1.68f, btnHealthY * 0.6f), clockBG);
         }
 
