@@ -79,8 +79,8 @@ public class ApacheAI : MonoBehaviour
         {
             // Needs scene objects named "Player" and "Capsule".
             target = GameObject.Find("Player").transform;
-            Vector3 rotation = target.position - transform.position;
-            Quaternion qRot = Quaternion.LookRotation(rotation * 2);
+            Vector3 direction = target.position - transform.position;
+            Quaternion qRot = Quaternion.LookRotation(direction * 2);
 
             checkHitByEnemy = GameObject.Find("Capsule").transform;
 

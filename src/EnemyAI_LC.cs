@@ -59,8 +59,8 @@ public class EnemyAI_LC : MonoBehaviour
             // Needs scene objects named "Player" and "Capsule".
             target = GameObject.Find("Player").transform;
 
-            Vector3 rotation = target.position - transform.position;
-            Quaternion qRot = Quaternion.LookRotation(rotation * 2);
+            Vector3 direction = target.position - transform.position;
+            Quaternion qRot = Quaternion.LookRotation(direction * 2);
             checkHitByEnemy = GameObject.Find("Capsule").transform;
             // Clearing x and z leaves only a turn about the vertical axis.
             qRot.x = 0;
